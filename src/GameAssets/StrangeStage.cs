@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StrangeStage : MonoBehaviour
+{
+    [SerializeField]public bool strangeStage;
+}
