@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     public static GameObject player;
-    public static StageController controller;
+    public static StageGanerator controller;
     private static int walkFrames;
 
     public static void Main()
@@ -44,7 +44,7 @@ public static class Program
         camera.transform.position = new Vector3(0, 1, -10);
         camera.AddComponent<Camera>();
         camera.AddComponent<CameraControler>();
-        controller = new GameObject("Stage").AddComponent<StageController>();
+        controller = new GameObject("Stage").AddComponent<StageGanerator>();
         controller.stages = new[] { Stage("Hall", false), Stage("Stairs", false), Stage("Poster", true), Stage("Door", true) };
         controller.trueStage = Stage("Clock", false);
         controller.goolStage = Stage("Goal", false);

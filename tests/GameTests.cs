@@ -42,8 +42,9 @@ public class GameTests
         Assert.Equal("Clock(Clone)", Stage().name);
         WalkOut(1);
         Assert.Equal(("9", "Goal(Clone)"), (Sign(), Stage().name));
-        WalkOut(1);
-        Program.Play(0, 9);
+        Stage().GetComponent<StrangeStage>().strangeStage = true;
+        WalkOut(-1);
+        Program.Play(1, 20);
         Assert.Equal("GameGoolScnene", SceneManager.activeScene);
         Program.Play(0, 1, true);
         Assert.Equal("GameScnene", SceneManager.activeScene);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class StageController : MonoBehaviour
+public class StageGanerator : MonoBehaviour
 {
     [SerializeField] public int finalStageNam = 8;
     [SerializeField] private Transform player;
@@ -83,9 +83,9 @@ public class StageController : MonoBehaviour
 
         if (stageCount >= finalStageNam + 1)  // クリアステージが生成された右出口ならクリア画面に移行
         {
+            stage = Instantiate(goolStage);
             if (player.transform.position.x > rightExitPos)
             {
-                stage = Instantiate(goolStage);
                 SceneManager.LoadScene("GameGoolScnene");
                 return true;
             }
